@@ -16,7 +16,7 @@ namespace WELROFEN.CompileResourcesNet.Tests
         [Fact]
         public void MessageExJoinsEveryMessageThenOnlyTheOuterStackTrace()
         {
-            var inner = Thrown(new ArgumentException("inner"));
+            var inner = Thrown(new Exception("inner"));
             var outer = Thrown(new Exception("outer", Thrown(new Exception("middle", inner))));
             Assert.Equal("outer\nmiddle\ninner\n\nStack Trace:\n" + outer.StackTrace, outer.MessageEx());
         }
